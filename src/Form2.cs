@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 
 namespace m
@@ -242,6 +243,124 @@ namespace m
 				}
 			}
 			base.Close();
+		}
+
+		// the answer being made
+		private int[,] kotae = new int[9, 9];
+
+		// the cells that the problem gives
+		private bool[,] kotei = new bool[9, 9];
+
+		// the digit each cell tries first
+		private int[] bangou = new int[81];
+
+		// clears the answer and the grid
+		private void syokika()
+		{
+			Array.Clear(kotae, 0, kotae.Length);
+			Module1.tu = 1;
+			dataGridView1.Rows.Clear();
+			dataGridView1.Rows.Add(11);
+		}
+
+		// lays out the given cells, symmetric about the centre
+		private void totalkaiseki1()
+		{
+			for (int i = 0; i <= 40; i++)
+			{
+				kotei[i / 9, i % 9] = Module1.rand() % 5 < 2;
+				kotei[8 - i / 9, 8 - i % 9] = kotei[i / 9, i % 9];
+			}
+		}
+
+		// draws the digit each cell from n on tries first
+		private void bangousakusei(int n)
+		{
+			for (int i = n; i < 81; i++)
+			{
+				bangou[i] = Module1.rand() % 9;
+			}
+		}
+
+		// fills the answer from cell n on; false when it can't
+		private bool sakusei(int n)
+		{
+			if (n == 81)
+			{
+				return true;
+			}
+			int r = n / 9;
+			int c = n % 9;
+			for (int i = 0; i < 9; i++)
+			{
+				int d = (bangou[n] + i) % 9 + 1;
+				if (Module1.aki(kotae, r, c, d))
+				{
+					kotae[r, c] = d;
+					if (sakusei(n + 1))
+					{
+						return true;
+					}
+				}
+			}
+			kotae[r, c] = 0;
+			return false;
+		}
+
+		// saves the answer
+		private void hozon()
+		{
+			kaku("kotae.txt", kotae);
+		}
+
+		// keeps the given cells' digits as the problem
+		private void bangouhenkan()
+		{
+			for (int r = 0; r < 9; r++)
+			{
+				for (int c = 0; c < 9; c++)
+				{
+					Module1.tt[r, c] = kotei[r, c] ? kotae[r, c] : 0;
+				}
+			}
+		}
+
+		// saves and shows the problem; too few digits make another
+		private void mondaisakusei()
+		{
+			kaku("mondai.txt", Module1.tt);
+			int n = 0;
+			for (int r = 0; r < 9; r++)
+			{
+				for (int c = 0; c < 9; c++)
+				{
+					int d = Module1.tt[r, c];
+					dataGridView1[c + c / 3, r + r / 3].Value = d == 0 ? "" : d.ToString();
+					if (d != 0)
+					{
+						n++;
+					}
+				}
+			}
+			// no sudoku with fewer than 17 digits has one solution
+			if (n < 17)
+			{
+				Module1.tu = 2;
+			}
+		}
+
+		// writes b to a file: 9 lines of 9, '.' for 0
+		private static void kaku(string name, int[,] b)
+		{
+			string[] gyou = new string[9];
+			for (int r = 0; r < 9; r++)
+			{
+				for (int c = 0; c < 9; c++)
+				{
+					gyou[r] += b[r, c] == 0 ? "." : b[r, c].ToString();
+				}
+			}
+			File.WriteAllLines(name, gyou);
 		}
 	}
 }
