@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
@@ -18,8 +17,7 @@ namespace m
 		{
 			if (components != null)
 			{
-				IDisposable disposable = components;
-				disposable.Dispose();
+				components.Dispose();
 			}
 		}
 
@@ -211,13 +209,12 @@ namespace m
 			this.ResumeLayout(false);
 		}
 
-		private unsafe void Form2_Load(object sender, EventArgs e)
+		private void Form2_Load(object sender, EventArgs e)
 		{
 			Module1.srand((uint)Module1.ayv(0));
 			// The first value drawn after seeding is discarded.
 			Module1.rand();
 			Module1.ayu();
-			string[] tag = new string[11];
 			bool flag = true;
 			while (flag)
 			{
