@@ -211,7 +211,7 @@ namespace m
 
 		private void Form2_Load(object sender, EventArgs e)
 		{
-			Module1.srand((uint)Module1.ayv(0));
+			Module1.srand((uint)Module1.time(0));
 			// The first value drawn after seeding is discarded.
 			Module1.rand();
 			Module1.ayu();

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 
 namespace m
 {
@@ -11,26 +12,15 @@ namespace m
 		// the problem: the given digits, 0 for an empty cell
 		public static int[,] tt = new int[9, 9];
 
-		private static uint jyoutai;
+		// the C runtime's srand, rand and time
+		[DllImport("msvcrt", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void srand(uint seed);
 
-		// the C runtime's srand
-		public static void srand(uint seed)
-		{
-			jyoutai = seed;
-		}
+		[DllImport("msvcrt", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int rand();
 
-		// the C runtime's rand
-		public static int rand()
-		{
-			jyoutai = jyoutai * 214013 + 2531011;
-			return (int)((jyoutai >> 16) & 0x7FFF);
-		}
-
-		// time(NULL): seconds since 1970-01-01 UTC
-		public static long ayv(int p)
-		{
-			return DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-		}
+		[DllImport("msvcrt", CallingConvention = CallingConvention.Cdecl)]
+		public static extern long time(long t);
 
 		// resets the globals
 		public static void ayu()
