@@ -13,7 +13,7 @@ namespace m
 			InitializeComponent();
 		}
 
-		private void bue()
+		private void haki()
 		{
 			if (components != null)
 			{
@@ -29,7 +29,7 @@ namespace m
 				{
 					// The try block lets base.Dispose still run if disposing the components
 					// throws.
-					bue();
+					haki();
 				}
 				finally
 				{
@@ -214,9 +214,9 @@ namespace m
 			Module1.srand((uint)Module1.time(0));
 			// The first value drawn after seeding is discarded.
 			Module1.rand();
-			Module1.ayu();
-			bool flag = true;
-			while (flag)
+			Module1.syokika();
+			bool tsuzuku = true;
+			while (tsuzuku)
 			{
 				syokika();
 				totalkaiseki1();
@@ -225,18 +225,18 @@ namespace m
 				hozon();
 				bangouhenkan();
 				mondaisakusei();
-				if (Module1.tu == 1)
+				if (Module1.hantei == 1)
 				{
-					// The loop ends only when tu is 1 and ays(tt) returns true; any other tu value
-					// keeps generating puzzles.
-					if (Module1.ays(Module1.tt))
+					// The loop ends only when hantei is 1 and yuiitsu(mondai) returns true; any other
+					// hantei value keeps generating puzzles.
+					if (Module1.yuiitsu(Module1.mondai))
 					{
-						flag = false;
+						tsuzuku = false;
 					}
 				}
-				if (Module1.tu == 2)
+				if (Module1.hantei == 2)
 				{
-					flag = true;
+					tsuzuku = true;
 				}
 			}
 			base.Close();
@@ -255,7 +255,7 @@ namespace m
 		private void syokika()
 		{
 			Array.Clear(kotae, 0, kotae.Length);
-			Module1.tu = 1;
+			Module1.hantei = 1;
 			dataGridView1.Rows.Clear();
 			dataGridView1.Rows.Add(11);
 		}
@@ -317,7 +317,7 @@ namespace m
 			{
 				for (int c = 0; c < 9; c++)
 				{
-					Module1.tt[r, c] = kotei[r, c] ? kotae[r, c] : 0;
+					Module1.mondai[r, c] = kotei[r, c] ? kotae[r, c] : 0;
 				}
 			}
 		}
@@ -325,13 +325,13 @@ namespace m
 		// saves and shows the problem; too few digits make another
 		private void mondaisakusei()
 		{
-			kaku("mondai.txt", Module1.tt);
+			kaku("mondai.txt", Module1.mondai);
 			int n = 0;
 			for (int r = 0; r < 9; r++)
 			{
 				for (int c = 0; c < 9; c++)
 				{
-					int d = Module1.tt[r, c];
+					int d = Module1.mondai[r, c];
 					dataGridView1[c + c / 3, r + r / 3].Value = d == 0 ? "" : d.ToString();
 					if (d != 0)
 					{
@@ -342,7 +342,7 @@ namespace m
 			// no sudoku with fewer than 17 digits has one solution
 			if (n < 17)
 			{
-				Module1.tu = 2;
+				Module1.hantei = 2;
 			}
 		}
 

@@ -7,10 +7,10 @@ namespace m
 	public static class Module1
 	{
 		// 1 while the puzzle being made can be used, 2 when another must be made
-		public static int tu;
+		public static int hantei;
 
 		// the problem: the given digits, 0 for an empty cell
-		public static int[,] tt = new int[9, 9];
+		public static int[,] mondai = new int[9, 9];
 
 		// the C runtime's srand, rand and time
 		[DllImport("msvcrt", CallingConvention = CallingConvention.Cdecl)]
@@ -23,10 +23,10 @@ namespace m
 		public static extern long time(long t);
 
 		// resets the globals
-		public static void ayu()
+		public static void syokika()
 		{
-			tu = 0;
-			Array.Clear(tt, 0, tt.Length);
+			hantei = 0;
+			Array.Clear(mondai, 0, mondai.Length);
 		}
 
 		// true when digit d is free for cell (r, c): not in its row, column or box
@@ -43,7 +43,7 @@ namespace m
 		}
 
 		// true when problem p has exactly one solution
-		public static bool ays(int[,] p)
+		public static bool yuiitsu(int[,] p)
 		{
 			return kazoe(p) == 1;
 		}

@@ -47,10 +47,10 @@ namespace m
 					{
 						Assert.True(p[r, c] == 0 || p[r, c] == k[r, c]);
 						Assert.Equal(p[r, c] == 0, p[8 - r, 8 - c] == 0);
-						Assert.Equal(p[r, c], Module1.tt[r, c]);
+						Assert.Equal(p[r, c], Module1.mondai[r, c]);
 					}
 				}
-				Assert.True(Module1.ays(Module1.tt));
+				Assert.True(Module1.yuiitsu(Module1.mondai));
 			}
 			finally
 			{
@@ -59,20 +59,20 @@ namespace m
 			}
 		}
 
-		// ays: true only for exactly one solution
+		// yuiitsu: true only for exactly one solution
 		[Fact]
-		public void ays()
+		public void yuiitsu()
 		{
 			string hitotsu = "53..7....6..195....98....6.8...6...34..8.3..17...2...6.6....28....419..5....8..79";
 			// a rectangle whose two digits can be swapped
 			string futatsu = "534..8912672195348198342567859..1423426853791713924856961537284287419635345286179";
 			// cell (0, 8) has no digit left free
 			string nai = "12345678.........9" + new string('.', 63);
-			Assert.True(Module1.ays(ban(hitotsu)));
-			Assert.False(Module1.ays(ban(futatsu)));
-			Assert.False(Module1.ays(ban(nai)));
+			Assert.True(Module1.yuiitsu(ban(hitotsu)));
+			Assert.False(Module1.yuiitsu(ban(futatsu)));
+			Assert.False(Module1.yuiitsu(ban(nai)));
 			int[,] p = ban(hitotsu);
-			Module1.ays(p);
+			Module1.yuiitsu(p);
 			Assert.Equal(ban(hitotsu), p);
 		}
 	}
